@@ -17,14 +17,14 @@ namespace SilverlightApplication1
             // CollectionIndex i ties series i to collection i.
             for (int i = 0; i < 13; i++)
             {
-                SeriesMapping seriesMapping1 = new SeriesMapping();
-                seriesMapping1.SeriesDefinition = new LineSeriesDefinition { ShowItemLabels = true, ShowItemToolTips = true };
-                seriesMapping1.CollectionIndex = i;
+                SeriesMapping seriesMapping = new SeriesMapping();
+                seriesMapping.SeriesDefinition = new LineSeriesDefinition { ShowItemLabels = true, ShowItemToolTips = true };
+                seriesMapping.CollectionIndex = i;
                 // The first argument must equal the ChartData property name, because the chart
                 // binds to it by name.
-                seriesMapping1.ItemMappings.Add(new ItemMapping("XValue", DataPointMember.XValue));
-                seriesMapping1.ItemMappings.Add(new ItemMapping("YValue", DataPointMember.YValue));
-                RadChart1.SeriesMappings.Add(seriesMapping1);
+                seriesMapping.ItemMappings.Add(new ItemMapping("XValue", DataPointMember.XValue));
+                seriesMapping.ItemMappings.Add(new ItemMapping("YValue", DataPointMember.YValue));
+                RadChart1.SeriesMappings.Add(seriesMapping);
             }
             // Setting ItemsSource after the mappings exist lets the chart apply them to the data
             // it is given.
