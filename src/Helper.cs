@@ -13,7 +13,7 @@ namespace SilverlightApplication1
 {
     public static class Helper
     {
-        private const string DefaultThemeUriFormat = "/Telerik.Windows.Controls.Charting;component/Themes/Generic.xaml";
+        private const string DefaultThemeUri = "/Telerik.Windows.Controls.Charting;component/Themes/Generic.xaml";
 
         /// <summary>
         /// Every call reloads and reparses the whole theme dictionary; nothing is cached. A missing
@@ -24,7 +24,7 @@ namespace SilverlightApplication1
         {
             // This looks up the default theme, couldn't find a better way to do this
             // Generic.xaml is the only file that has the resources we need
-            Uri resourceSource = new Uri(DefaultThemeUriFormat, UriKind.Relative);
+            Uri resourceSource = new Uri(DefaultThemeUri, UriKind.Relative);
 
             ResourceDictionary themeResourceDictionary = LoadResourceDictionary(resourceSource);
 
