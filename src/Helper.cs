@@ -58,11 +58,9 @@ namespace SilverlightApplication1
                 return null;
             }
 
-            StreamReader responseStream = new StreamReader(streamInfo.Stream);
-
-            using (responseStream)
+            using (StreamReader reader = new StreamReader(streamInfo.Stream))
             {
-                string xaml = responseStream.ReadToEnd();
+                string xaml = reader.ReadToEnd();
 
                 // Content that parses but whose root is not a ResourceDictionary also gives null.
                 return XamlReader.Load(xaml) as ResourceDictionary;
